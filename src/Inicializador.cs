@@ -20,7 +20,7 @@ public class Inicializador : MonoBehaviour
 		AndroidGoogleAnalytics.instance.StartTracking ();
 		AndroidGoogleAnalytics.instance.SendView ("Menu Principal");
 
-		GoogleCloudMessageService.instance.InitGameThriveNotifications();
+		InitGameThriveNotifications();
 
 		// Setting it back to 0 keeps a value of 1 from carrying into later launches.
 		if(PlayerPrefs.GetInt("PlayAgainNotification")==1){

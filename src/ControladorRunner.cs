@@ -258,8 +258,8 @@ public class ControladorRunner : MonoBehaviour {
             Control();
         }
 
-        // Unlocks only when runningSpeed is exactly 13.
-        if(runningSpeed == 13)
+        // Unlocks once runningSpeed reaches 13.
+        if(runningSpeed >= 13)
         {
             HoF_achievementManager.instance.UnlockAchievement("Lightning");
         }

@@ -39,6 +39,9 @@ public class Inicializador : MonoBehaviour
 
 			GooglePlayManager.instance.loadLeaderBoards();
 
+			GooglePlayManager.ActionAchievementsLoaded += OnAchivmentsLoaded;
+			GooglePlayManager.instance.loadAchievements();
+
 		} else {
 			Debug.Log("Cnnection failed with code: " + result.code.ToString()); 
 		}

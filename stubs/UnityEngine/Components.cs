@@ -53,8 +53,6 @@ namespace UnityEngine
 	{
 		public bool mute;
 
-		public bool isPlaying { get; private set; }
-
 		public void PlayOneShot(AudioClip clip) => PlayOneShot(clip, 1f);
 
 		public void PlayOneShot(AudioClip clip, float volumeScale)
@@ -62,11 +60,12 @@ namespace UnityEngine
 			if (clip && !mute) Debug.Log("Sound: " + clip.name);
 		}
 
-		public void Play() => isPlaying = true;
+		// The source's own clip (the music) is not heard here.
+		public void Play() { }
 
-		public void Stop() => isPlaying = false;
+		public void Stop() { }
 
-		public void Pause() => isPlaying = false;
+		public void Pause() { }
 	}
 
 	public static class Debug

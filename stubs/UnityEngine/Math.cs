@@ -58,10 +58,8 @@ namespace UnityEngine
 		public static Vector3 operator *(Vector3 v, float d) => new Vector3(v.x * d, v.y * d, v.z * d);
 	}
 
-	public struct Quaternion
-	{
-		public float x, y, z, w;
-	}
+	// Nothing here is rotated: a rotation is only handed on.
+	public struct Quaternion { }
 
 	public struct Color
 	{
@@ -72,13 +70,11 @@ namespace UnityEngine
 
 	public static class Random
 	{
-		static int seedValue = Environment.TickCount;
-		static System.Random source = new System.Random(seedValue);
+		static System.Random source = new System.Random();
 
 		public static int seed
 		{
-			get => seedValue;
-			set => source = new System.Random(seedValue = value);
+			set => source = new System.Random(value);
 		}
 
 		// The maximum is left out.

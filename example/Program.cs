@@ -27,7 +27,7 @@ while (!PlayerLoop.quit && (line = Console.ReadLine()) != null)
 			Input.Tap(float.Parse(words[1], CultureInfo.InvariantCulture), float.Parse(words[2], CultureInfo.InvariantCulture));
 			break;
 		case "send":
-			GameObject target = GameObject.Find(words[1]);
+			GameObject target = GameObject.Find(words[1].Replace('_', ' '));
 			if (target) target.SendMessage(words[2], words.Length > 3 ? words[3] : null);
 			else Console.WriteLine("No active object named " + words[1]);
 			break;

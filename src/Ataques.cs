@@ -55,7 +55,9 @@ public class Ataques : MonoBehaviour {
 
     IEnumerator TimerRandom(int min, int max)
     {
+        inTimer = true;
         yield return new WaitForSeconds(Random.Range(min, max));
+        inTimer = false;
         ComeSphinx();
     }
 

@@ -33,7 +33,7 @@ public class BlockGen : MonoBehaviour {
 
     /// <summary>
     /// Each call schedules the next one with Invoke. The chain ends once a call finds the runner
-    /// dead. With puedeSerVacio set, a roll of 1 or 2 schedules nothing.
+    /// dead. With puedeSerVacio set, a roll of 1 or 2 spawns nothing but still reschedules.
     /// </summary>
     private void Generate()
     {
@@ -70,9 +70,9 @@ public class BlockGen : MonoBehaviour {
             {
                 // The integer overload excludes the maximum, so this yields 0, 1 or 2.
                 int randomTemporizador = Random.Range(0, 3);
+                float cuandoNuevoBloque = Random.Range(tiempoMin, tiempoMax);
                 if (randomTemporizador == 0)
                 {
-                    float cuandoNuevoBloque = Random.Range(tiempoMin, tiempoMax);
                     // A delay equal to the previous one skips the spawn but still reschedules.
                     if (cuandoNuevoBloque != lastGenerated)
                     {
@@ -80,9 +80,9 @@ public class BlockGen : MonoBehaviour {
                         //se instancia un prefab y siempre se genera con la posicion de este objeto, para no instanciar el prefab en global zero
                         Instantiate(blockSlowSpeed[(Random.Range(0, blockSlowSpeed.Length))], transform.position, transform.rotation);
                     }
-
-                    Invoke("Generate", cuandoNuevoBloque);
                 }
+
+                Invoke("Generate", cuandoNuevoBloque);
             }
             else
             {

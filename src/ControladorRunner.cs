@@ -105,11 +105,11 @@ public class ControladorRunner : MonoBehaviour {
             anim.SetInteger("vida", vidaPlayer);
             if (runningSpeed < limiteSpeed && GameManager.instance.puntos <= 2000)
             {
-                runningSpeed += runningSpeed * multiplicadorVelocidad * Time.smoothDeltaTime;
+                runningSpeed += runningSpeed * multiplicadorVelocidad * Time.deltaTime;
             }
             else if (runningSpeed < limiteHardMode && GameManager.instance.puntos >= 2502)
             {
-                runningSpeed += runningSpeed * multiplicadorVelocidad * Time.smoothDeltaTime;
+                runningSpeed += runningSpeed * multiplicadorVelocidad * Time.deltaTime;
             }
        
 
@@ -680,10 +680,16 @@ public class ControladorRunner : MonoBehaviour {
     }
 
     /// <summary>
-    /// Clearing isAlive stops movement, acceleration, the camera and block spawning.
+    /// Clearing isAlive stops movement, acceleration, the camera and block spawning. A runner that
+    /// is already dead is not killed again.
     /// </summary>
     void KillRunner()
     {
+        if (!isAlive)
+        {
+            return;
+        }
+
         if (sirArthurMode)
         {
             HoF_achievementManager.instance.UnlockAchievement("It's super effective");

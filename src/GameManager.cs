@@ -121,12 +121,13 @@ public class GameManager : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// When the player is dead, this finishes the run instead of toggling the pause menu.
+	/// When the player is dead, this finishes the run once, when the game-over screen is not up yet,
+	/// instead of toggling the pause menu.
 	/// </summary>
 	public void CallPause () {
 
 		//El player esta muerto.
-		if (!player.AskIfIsAlive()) {
+		if (!player.AskIfIsAlive() && !finalScoreGO.activeSelf) {
 		
 			int h = PlayerPrefs.GetInt ("HiScore");
 
@@ -177,7 +178,7 @@ public class GameManager : MonoBehaviour {
 			Pause ();
 		
 	
-		} else {
+		} else if (player.AskIfIsAlive()) {
 
 			//Si el juego esta en Pausa
 			if (pausado == true) {

@@ -29,6 +29,9 @@ public class Inicializador : MonoBehaviour
 }
 
 	void ActionConnectionResultReceived (GooglePlayConnectionResult result) {
+		// Unsubscribing first means a later connection does not call this again.
+		GooglePlayConnection.ActionConnectionResultReceived -= ActionConnectionResultReceived;
+
 		if(result.IsSuccess) {
 			Debug.Log("Connected!");
 

@@ -146,6 +146,20 @@ public class JobTests
 		Assert.Contains(pieces, p => p.transform.position.x > camera.position.x + 4);
 		Assert.DoesNotContain(pieces, p => p.transform.position.x < 7);
 		Assert.Contains("Parallax1 Spawned", Game.Output);
+
+		// A spawner that may stay empty keeps rescheduling: its delays follow a later speed. The
+		// runner, held up, meets no hole.
+		Game.Load(2, 7);
+		BlockGen pickups = UnityEngine.Object.FindObjectsOfType<BlockGen>()[0];
+		pickups.puedeSerVacio = true;
+		Game.Runner.sirArthurMode = true;
+		Game.Runner.rigidbody2D.isKinematic = true;
+		Game.Runner.multiplicadorVelocidad = 0;
+		Game.Run(12);
+		Game.Runner.runningSpeed = 4;
+		Game.Run(4);
+		Assert.True(Game.Runner.AskIfIsAlive());
+		Assert.Equal(1.3f, pickups.tiempoMin);
 	}
 
 	[Fact]

@@ -183,10 +183,12 @@ public class RuleTests
 	}
 
 	[Fact]
-	public void PauseIsRefusedWhileDead()
+	public void PauseIsRefusedWhileDeadAndTheRunEndsOnce()
 	{
 		Game.Load(2);
 		Game.Run(0.1f);
+		GameManager.instance.puntos = 10;
+		GameManager.instance.obrerosSalvados = 1;
 		Game.Kill();
 		for (int i = 0; i < 2; i++)
 		{
@@ -194,7 +196,9 @@ public class RuleTests
 			Assert.Null(GameObject.Find("PauseMenu"));
 			Assert.NotNull(GameObject.Find("GameOver"));
 			Assert.True(Time.timeScale < 0.001f);
+			Assert.Equal(1, PlayerPrefs.GetInt("Saved"));
 		}
+		Assert.Equal(0, Game.Count("YOUR_ACHIEVEMENT_ID_BEAT_IT"));
 	}
 
 	[Fact]

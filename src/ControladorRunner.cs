@@ -709,7 +709,7 @@ public class ControladorRunner : MonoBehaviour {
         anim.SetBool("dead", true);
 
         // Sends one analytics event with value 1 per death.
-        SA_Singleton<AndroidGoogleAnalytics>.instance.SendEvent("Datos curiosos", "Muertes", "Numero de muertes.", 1L);
+        AndroidGoogleAnalytics.instance.SendEvent("Datos curiosos", "Muertes", "Numero de muertes.", 1);
         StartCoroutine(FadeInGameOver());
 
 

@@ -14,7 +14,7 @@ public class Inicializador : MonoBehaviour
 	void Start()
 	{
 
-		SA_Singleton<GooglePlayConnection>.instance.connect ();
+		GooglePlayConnection.instance.connect ();
 		GooglePlayConnection.ActionConnectionResultReceived += ActionConnectionResultReceived;
 
 		AndroidGoogleAnalytics.instance.StartTracking ();

@@ -53,7 +53,7 @@ public class gameOverMenu : MonoBehaviour {
 		// The replay reminder is scheduled only once per install, two hours (7200 s) ahead.
 		if (PlayerPrefs.GetInt("PlayAgainNotification") == 0) {
 
-			int not =	AndroidNotificationManager.instance.ScheduleLocalNotification ("Helmets On Fire", "Your last high score was " + PlayerPrefs.GetInt ("HiScore") + " can you beat yourself?You may earn a cookie!"
+			AndroidNotificationManager.instance.ScheduleLocalNotification ("Helmets On Fire", "Your last high score was " + PlayerPrefs.GetInt ("HiScore") + " can you beat yourself?You may earn a cookie!"
 
 			                 //7200 seg = 2 horas.
 			                , 3600 * 2);

@@ -109,7 +109,7 @@ public class titulo : MonoBehaviour {
 
 		// Mostrar ventana que estamos trabajando en la tienda.
 
-		AndroidMessage andDialog = AndroidMessage.Create ("UNDER CONSTRUCTION","The store is under construction at the moment, we have our best monkey working on it!");
+		AndroidMessage.Create ("UNDER CONSTRUCTION","The store is under construction at the moment, we have our best monkey working on it!");
 
 	}
 

@@ -91,7 +91,7 @@ public class otherRunners : MonoBehaviour {
 	void Start () {
 
 		// The upper bound is excluded, so the index is always valid. npcList must not be empty, or
-		// line 93 fails on index 0.
+		// the lookup below fails on index 0.
 		randomNPC = Random.Range(0,GameManager.instance.npcList.Length);
 
          play = GameObject.FindGameObjectWithTag("Player").GetComponent<Transform>();

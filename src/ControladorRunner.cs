@@ -376,7 +376,7 @@ public class ControladorRunner : MonoBehaviour {
                 // grounded is forced false and ground checks pause, so the next Update doesn't
                 // land the runner at takeoff.
                 contador = 0;
-                StartCoroutine(EsperarUnSegundo());
+                StartCoroutine(PausarGroundChecking());
                 _estado = Estados.Jumping;
                 grounded = false;
                 audio.PlayOneShot(audioFiles.sonidoSalto, audioFiles.volumenSFX);
@@ -724,7 +724,7 @@ public class ControladorRunner : MonoBehaviour {
     /// <summary>
     /// Suspends ground checks for 0.02 seconds.
     /// </summary>
-    IEnumerator EsperarUnSegundo()
+    IEnumerator PausarGroundChecking()
     {
         enableGroundChecking = false;
         yield return new WaitForSeconds(0.02f);

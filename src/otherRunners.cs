@@ -208,7 +208,7 @@ public class otherRunners : MonoBehaviour {
 
 			grounded = false;
 
-			StartCoroutine(EsperarUnSegundo());
+			StartCoroutine(PausarGroundChecking());
 
 			
 			anim.SetBool("jumping",true);
@@ -244,7 +244,7 @@ public class otherRunners : MonoBehaviour {
 	}
 
 
-	IEnumerator EsperarUnSegundo(){
+	IEnumerator PausarGroundChecking(){
 
 
 		enableGroundChecking=false;

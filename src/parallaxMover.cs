@@ -12,7 +12,7 @@ public class parallaxMover : MonoBehaviour {
 
 	public float movingSpeedPlus=0.2f;
 
-	bool insidideCamera = true;
+	bool insideCamera = true;
 
 	// Use this for initialization
 	void Start () {
@@ -27,7 +27,7 @@ public class parallaxMover : MonoBehaviour {
 		float speed = runner.ReturnCurrentSpeed();
 
 		// Example: player speed 10 × movingSpeedPlus 0.2 moves the layer 2 units per second.
-		if(runner.AskIfIsAlive() && insidideCamera)
+		if(runner.AskIfIsAlive() && insideCamera)
 		transform.Translate(-Vector2.right * speed * movingSpeedPlus * Time.deltaTime);
 	}
 
